@@ -47,6 +47,8 @@ namespace UnityEngine
             return component;
         }
 
+        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+
         public static GameObject[] FindGameObjectsWithTag(string tag) =>
             Engine.objects.Where(o => o.activeSelf && o.tag == tag).ToArray();
 
@@ -148,6 +150,21 @@ namespace UnityEngine
             return new Quaternion(0, MathF.Sin(y * half), 0, MathF.Cos(y * half))
                 * new Quaternion(MathF.Sin(x * half), 0, 0, MathF.Cos(x * half))
                 * new Quaternion(0, 0, MathF.Sin(z * half), MathF.Cos(z * half));
+        }
+
+        /// <summary>
+        /// The angles of Euler, each read 0 to 360.
+        /// </summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                float degrees = 180 / MathF.PI;
+                float pitch = MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1));
+                float yaw = MathF.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
+                float roll = MathF.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
+                return new Vector3((pitch * degrees + 360) % 360, (yaw * degrees + 360) % 360, (roll * degrees + 360) % 360);
+            }
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new(

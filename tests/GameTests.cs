@@ -1,0 +1,220 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+// The engine's state is static.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Plays each job through the console program's scenes and commands.
+/// </summary>
+public class GameTests
+{
+    public GameTests() => Program.Start();
+
+    static void Run(string command) => Program.Run(command);
+
+    static bool Shown(string name) => Engine.objects.Any(o => o.name == name && o.activeSelf);
+
+    static Vector3 Car => Object.FindObjectOfType<Rigidbody>().position;
+
+    static Scene Active => SceneManager.GetActiveScene();
+
+    static void Play(int level)
+    {
+        Run($"click playlevel.level_{level}");
+        Run("frames 5");
+    }
+
+    [Fact]
+    public void MenuPanelsOpenAndClose()
+    {
+        Run("click navigation.controlls");
+        Assert.True(Shown("controlspanel"));
+        Run("click navigation.back");
+        Assert.False(Shown("controlspanel"));
+        Run("click navigation.platmenu");
+        Assert.True(Shown("playpanel"));
+        Run("click navigation.setmenu");
+        Assert.True(Shown("settingpanel"));
+        Run("click navigation.offcredits");
+        Assert.False(Shown("credits"));
+    }
+
+    [Fact]
+    public void MusicSwitchesOffAndOnAndQuitEndsTheProgram()
+    {
+        Run("click navigation.onmusic");
+        Assert.False(Shown("music") || Shown("musicoff"));
+        Assert.True(Shown("musicon"));
+        Run("click navigation.offmusic");
+        Assert.True(Shown("music") && Shown("musicoff"));
+        Assert.False(Shown("musicon"));
+        bool quit = false;
+        Application.quitting += () => quit = true;
+        Run("click navigation.Quit");
+        Assert.True(quit);
+    }
+
+    [Fact]
+    public void OneMusicObjectPlaysAfterReturningToTheMenu()
+    {
+        Play(1);
+        Run("click manager.bmenu");
+        Run("frames 1");
+        Assert.Equal("Menu", Active.name);
+        Assert.Single(Engine.objects, o => o.tag == "music");
+    }
+
+    [Fact]
+    public void LevelSelectShowsTheLoadingBarAndLoadsTheLevel()
+    {
+        Run("click playlevel.playbutton");
+        Assert.True(Shown("levelpanel"));
+        Run("click playlevel.back_play");
+        Assert.False(Shown("levelpanel"));
+        Run("click playlevel.level_3");
+        Assert.True(Shown("loading"));
+        Slider bar = Object.FindObjectOfType<Slider>();
+        Run("frames 1");
+        float first = bar.value;
+        Run("frames 1");
+        Assert.True(0 < first && first < bar.value);
+        Run("frames 2");
+        Assert.Equal(("Level3", 3), (Active.name, Active.buildIndex));
+    }
+
+    [Fact]
+    public void CarDrivesForwardSteersAndStandsStillWhilePaused()
+    {
+        Play(1);
+        float cruise = Moved("0"), fast = Moved("1"), slow = Moved("-1");
+        Assert.True(0 < slow && slow < cruise && cruise < fast);
+        Run("axis Vertical 0");
+        Run("axis Horizontal 1");
+        Run("frames 10");
+        Assert.True(Car.x > 0);
+        Run("click pausemenu.pause");
+        Vector3 paused = Car;
+        Run("frames 10");
+        Assert.Equal(paused, Car);
+    }
+
+    static float Moved(string vertical)
+    {
+        Run("axis Vertical " + vertical);
+        float start = Car.z;
+        Run("frames 3");
+        return Car.z - start;
+    }
+
+    [Fact]
+    public void ObstacleHitEndsTheRunAfterTheDelay()
+    {
+        Play(1);
+        Drive drive = Object.FindObjectOfType<Drive>();
+        Run("hit wall");
+        Assert.True(drive.enabled);
+        Run("hit obs");
+        Run("hit obs");
+        Assert.False(drive.enabled);
+        float start = Car.z;
+        Run("frames 30");
+        // One push of 1000 over a fixed step moves the car about 20 units a second.
+        Assert.InRange(Car.z - start, 15, 25);
+        Run("frames 100");
+        Assert.False(Shown("gameover"));
+        Run("frames 30");
+        Assert.True(Shown("gameover") && Shown("gamecam"));
+        Assert.False(Shown("controls"));
+    }
+
+    [Fact]
+    public void DrivingBackTooFarEndsTheRun()
+    {
+        Play(1);
+        Run("axis Horizontal 1");
+        // 180 fixed steps of one degree turn the car around.
+        Run("frames 108");
+        Run("axis Horizontal 0");
+        Run("axis Vertical 1");
+        Run("frames 10");
+        Assert.True(Car.z < -15);
+        Assert.False(Object.FindObjectOfType<Drive>().enabled);
+        Run("frames 160");
+        Assert.True(Shown("gameover"));
+    }
+
+    [Fact]
+    public void FinishWinsAndAddsSkillUpToMax()
+    {
+        Play(1);
+        Run("finish");
+        Assert.True(Shown("winscreen") && Shown("gamecam"));
+        Assert.False(Shown("controls"));
+        Run("click manager.bmenu");
+        Run("frames 1");
+        Assert.Equal("Skill : 1", Object.FindObjectOfType<Text>().text);
+        PlayerPrefs.SetInt("skill", 6);
+        Play(1);
+        Run("finish");
+        Run("finish");
+        Run("click manager.loadmenu");
+        Run("frames 1");
+        Assert.Equal(7, PlayerPrefs.GetInt("skill", 0));
+        Assert.Equal("Skill : Max", Object.FindObjectOfType<Text>().text);
+    }
+
+    [Fact]
+    public void SkillGateFreezesLevelsAboveTheSkill()
+    {
+        Play(2);
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(Shown("skip"));
+        PlayerPrefs.SetInt("skill", 1);
+        Run("click manager.bmenu");
+        Play(2);
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(Shown("skip"));
+    }
+
+    [Fact]
+    public void PauseAndResume()
+    {
+        Play(1);
+        Run("click pausemenu.pause");
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(Shown("pause"));
+        Assert.False(Shown("controls"));
+        Run("click pausemenu.resume");
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(Shown("pause"));
+        Assert.True(Shown("controls"));
+    }
+
+    [Fact]
+    public void RestartMenusAndNextLevel()
+    {
+        Play(1);
+        Run("click pausemenu.pause");
+        Run("click manager.restart");
+        Assert.Equal("Level1", Active.name);
+        Assert.Equal(0, Car.z);
+        Assert.Equal(1, Time.timeScale);
+        Run("click manager.bmenu");
+        Assert.Equal("Menu", Active.name);
+        Play(1);
+        Run("click manager.loadmenu");
+        Assert.Equal("Menu", Active.name);
+        Play(1);
+        Run("click manager.nextlevel");
+        Assert.True(Shown("loading"));
+        Run("frames 1");
+        Assert.True(Object.FindObjectOfType<Slider>().value > 0);
+        Run("frames 3");
+        Assert.Equal(2, Active.buildIndex);
+    }
+}
