@@ -20,7 +20,8 @@ public class Collision : MonoBehaviour
     }
     void Update()
     {
-        if (ab.rotation.x > 70 || ab.rotation.z > 70 || ab.rotation.x < -70 || ab.position.z < -15)         //x and z represent the angle the car is tilted in and 
+        Vector3 tilt = ab.rotation.eulerAngles;                                                             // Unity reads each angle 0 to 360
+        if (Mathf.DeltaAngle(0, tilt.x) > 70 || Mathf.DeltaAngle(0, tilt.z) > 70 || Mathf.DeltaAngle(0, tilt.x) < -70 || ab.position.z < -15) //x and z, signed from -180 to 180, represent the angle in degrees the car is tilted in and
         {                                                                                                   // z represent how far back the car travelled (game over)
 
             drv.enabled = false;                                                                            // all movement disabled

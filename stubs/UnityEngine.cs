@@ -212,6 +212,15 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Clamp01(float value) => Math.Clamp(value, 0, 1);
+
+        /// <summary>
+        /// The shortest turn from current to target, in degrees from -180 to 180.
+        /// </summary>
+        public static float DeltaAngle(float current, float target)
+        {
+            float delta = ((target - current) % 360 + 360) % 360;
+            return delta > 180 ? delta - 360 : delta;
+        }
     }
 
     public class AsyncOperation

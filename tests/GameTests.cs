@@ -132,6 +132,19 @@ public class GameTests
         Assert.False(Shown("controls"));
     }
 
+    [Theory]
+    [InlineData(80, 0, true)]
+    [InlineData(-80, 0, true)]
+    [InlineData(0, 80, true)]
+    [InlineData(60, 0, false)]
+    public void TippingOverEndsTheRun(int x, int z, bool ends)
+    {
+        Play(1);
+        Run($"tilt {x} {z}");
+        Run("frames 160");
+        Assert.Equal(ends, Shown("gameover"));
+    }
+
     [Fact]
     public void DrivingBackTooFarEndsTheRun()
     {
