@@ -16,6 +16,7 @@ public static class Program
 
     public static void Main()
     {
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         bool quit = false;
         Application.quitting += () => quit = true;
         Console.WriteLine(Start());
@@ -48,7 +49,7 @@ public static class Program
                     script.GetMethod(press[1]).Invoke(Object.FindObjectOfType(script), null);
                     break;
                 case "axis":
-                    SimpleInput.SetAxis(words[1], Number(words[2]));
+                    SimpleInput.SetAxis(words[1], float.Parse(words[2]));
                     return Status();
                 case "frames":
                     for (int frame = int.Parse(words[1]); frame > 0; frame--)
@@ -61,7 +62,7 @@ public static class Program
                     Object.FindObjectOfType<wintriger>().gameObject.SendMessage("OnTriggerEnter", new Collider());
                     break;
                 case "tilt":
-                    Car.rotation = Quaternion.Euler(Number(words[1]), Car.rotation.eulerAngles.y, Number(words[2]));
+                    Car.rotation = Quaternion.Euler(float.Parse(words[1]), Car.rotation.eulerAngles.y, float.Parse(words[2]));
                     break;
                 default:
                     return Commands;
@@ -75,8 +76,6 @@ public static class Program
         return Status();
     }
 
-    static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
-
     /// <summary>
     /// The scene, its time scale, the car's position in a level, and the active objects with each
     /// Text's text and each Slider's value.
@@ -86,8 +85,8 @@ public static class Program
         Scene scene = SceneManager.GetActiveScene();
         var shown = Engine.objects.Where(o => o.activeSelf).Select(o => o.name
             + (o.GetComponent<Text>() is Text label ? $" \"{label.text}\"" : "")
-            + (o.GetComponent<Slider>() is Slider bar ? FormattableString.Invariant($" {bar.value:0.00}") : ""));
-        string car = Car is Rigidbody body ? FormattableString.Invariant($" car ({body.position.x:0.00}, {body.position.y:0.00}, {body.position.z:0.00})") : "";
-        return FormattableString.Invariant($"{scene.name} #{scene.buildIndex} timeScale {Time.timeScale}{car} | {string.Join(", ", shown)}");
+            + (o.GetComponent<Slider>() is Slider bar ? $" {bar.value:0.00}" : ""));
+        string car = Car is Rigidbody body ? $" car ({body.position.x:0.00}, {body.position.y:0.00}, {body.position.z:0.00})" : "";
+        return $"{scene.name} #{scene.buildIndex} timeScale {Time.timeScale}{car} | {string.Join(", ", shown)}";
     }
 }

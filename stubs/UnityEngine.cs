@@ -25,7 +25,7 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        public string name, tag = "Untagged";
+        public string name, tag;
         public bool activeSelf = true;
         public readonly Transform transform;
         internal bool kept;

@@ -15,7 +15,11 @@ public class GameTests
 {
     public GameTests() => Program.Start();
 
-    static void Run(string command) => Program.Run(command);
+    static void Run(params string[] commands)
+    {
+        foreach (string command in commands)
+            Program.Run(command);
+    }
 
     static bool Shown(string name) => Engine.objects.Any(o => o.name == name && o.activeSelf);
 
@@ -23,11 +27,9 @@ public class GameTests
 
     static Scene Active => SceneManager.GetActiveScene();
 
-    static void Play(int level)
-    {
-        Run($"click playlevel.level_{level}");
-        Run("frames 5");
-    }
+    static string Label => Object.FindObjectOfType<Text>().text;
+
+    static void Play(int level) => Run($"click playlevel.level_{level}", "frames 5");
 
     [Fact]
     public void MenuPanelsOpenAndClose()
@@ -36,11 +38,8 @@ public class GameTests
         Assert.True(Shown("controlspanel"));
         Run("click navigation.back");
         Assert.False(Shown("controlspanel"));
-        Run("click navigation.platmenu");
-        Assert.True(Shown("playpanel"));
-        Run("click navigation.setmenu");
-        Assert.True(Shown("settingpanel"));
-        Run("click navigation.offcredits");
+        Run("click navigation.platmenu", "click navigation.setmenu", "click navigation.offcredits");
+        Assert.True(Shown("playpanel") && Shown("settingpanel"));
         Assert.False(Shown("credits"));
     }
 
@@ -48,11 +47,9 @@ public class GameTests
     public void MusicSwitchesOffAndOnAndQuitEndsTheProgram()
     {
         Run("click navigation.onmusic");
-        Assert.False(Shown("music") || Shown("musicoff"));
-        Assert.True(Shown("musicon"));
+        Assert.Equal((false, false, true), (Shown("music"), Shown("musicoff"), Shown("musicon")));
         Run("click navigation.offmusic");
-        Assert.True(Shown("music") && Shown("musicoff"));
-        Assert.False(Shown("musicon"));
+        Assert.Equal((true, true, false), (Shown("music"), Shown("musicoff"), Shown("musicon")));
         bool quit = false;
         Application.quitting += () => quit = true;
         Run("click navigation.Quit");
@@ -63,8 +60,7 @@ public class GameTests
     public void OneMusicObjectPlaysAfterReturningToTheMenu()
     {
         Play(1);
-        Run("click manager.bmenu");
-        Run("frames 1");
+        Run("click manager.bmenu", "frames 1");
         Assert.Equal("Menu", Active.name);
         Assert.Single(Engine.objects, o => o.tag == "music");
     }
@@ -74,9 +70,8 @@ public class GameTests
     {
         Run("click playlevel.playbutton");
         Assert.True(Shown("levelpanel"));
-        Run("click playlevel.back_play");
+        Run("click playlevel.back_play", "click playlevel.level_3");
         Assert.False(Shown("levelpanel"));
-        Run("click playlevel.level_3");
         Assert.True(Shown("loading"));
         Slider bar = Object.FindObjectOfType<Slider>();
         Run("frames 1");
@@ -93,9 +88,7 @@ public class GameTests
         Play(1);
         float cruise = Moved("0"), fast = Moved("1"), slow = Moved("-1");
         Assert.True(0 < slow && slow < cruise && cruise < fast);
-        Run("axis Vertical 0");
-        Run("axis Horizontal 1");
-        Run("frames 10");
+        Run("axis Vertical 0", "axis Horizontal 1", "frames 10");
         Assert.True(Car.x > 0);
         Run("click pausemenu.pause");
         Vector3 paused = Car;
@@ -118,8 +111,7 @@ public class GameTests
         Drive drive = Object.FindObjectOfType<Drive>();
         Run("hit wall");
         Assert.True(drive.enabled);
-        Run("hit obs");
-        Run("hit obs");
+        Run("hit obs", "hit obs");
         Assert.False(drive.enabled);
         float start = Car.z;
         Run("frames 30");
@@ -140,8 +132,7 @@ public class GameTests
     public void TippingOverEndsTheRun(int x, int z, bool ends)
     {
         Play(1);
-        Run($"tilt {x} {z}");
-        Run("frames 160");
+        Run($"tilt {x} {z}", "frames 160");
         Assert.Equal(ends, Shown("gameover"));
     }
 
@@ -149,12 +140,8 @@ public class GameTests
     public void DrivingBackTooFarEndsTheRun()
     {
         Play(1);
-        Run("axis Horizontal 1");
         // 180 fixed steps of one degree turn the car around.
-        Run("frames 108");
-        Run("axis Horizontal 0");
-        Run("axis Vertical 1");
-        Run("frames 10");
+        Run("axis Horizontal 1", "frames 108", "axis Horizontal 0", "axis Vertical 1", "frames 10");
         Assert.True(Car.z < -15);
         Assert.False(Object.FindObjectOfType<Drive>().enabled);
         Run("frames 160");
@@ -168,17 +155,13 @@ public class GameTests
         Run("finish");
         Assert.True(Shown("winscreen") && Shown("gamecam"));
         Assert.False(Shown("controls"));
-        Run("click manager.bmenu");
-        Run("frames 1");
-        Assert.Equal("Skill : 1", Object.FindObjectOfType<Text>().text);
+        Run("click manager.bmenu", "frames 1");
+        Assert.Equal("Skill : 1", Label);
         PlayerPrefs.SetInt("skill", 6);
         Play(1);
-        Run("finish");
-        Run("finish");
-        Run("click manager.loadmenu");
-        Run("frames 1");
+        Run("finish", "finish", "click manager.loadmenu", "frames 1");
         Assert.Equal(7, PlayerPrefs.GetInt("skill", 0));
-        Assert.Equal("Skill : Max", Object.FindObjectOfType<Text>().text);
+        Assert.Equal("Skill : Max", Label);
     }
 
     [Fact]
@@ -199,24 +182,17 @@ public class GameTests
     {
         Play(1);
         Run("click pausemenu.pause");
-        Assert.Equal(0, Time.timeScale);
-        Assert.True(Shown("pause"));
-        Assert.False(Shown("controls"));
+        Assert.Equal((0f, true, false), (Time.timeScale, Shown("pause"), Shown("controls")));
         Run("click pausemenu.resume");
-        Assert.Equal(1, Time.timeScale);
-        Assert.False(Shown("pause"));
-        Assert.True(Shown("controls"));
+        Assert.Equal((1f, false, true), (Time.timeScale, Shown("pause"), Shown("controls")));
     }
 
     [Fact]
     public void RestartMenusAndNextLevel()
     {
         Play(1);
-        Run("click pausemenu.pause");
-        Run("click manager.restart");
-        Assert.Equal("Level1", Active.name);
-        Assert.Equal(0, Car.z);
-        Assert.Equal(1, Time.timeScale);
+        Run("click pausemenu.pause", "click manager.restart");
+        Assert.Equal(("Level1", 0f, 1f), (Active.name, Car.z, Time.timeScale));
         Run("click manager.bmenu");
         Assert.Equal("Menu", Active.name);
         Play(1);
