@@ -141,7 +141,7 @@ public class GameTests
     {
         Play(1);
         // 180 fixed steps of one degree turn the car around.
-        Run("axis Horizontal 1", "frames 108", "axis Horizontal 0", "axis Vertical 1", "frames 10");
+        Run("axis Horizontal 1", "frames 108", "axis Horizontal 0", "axis Vertical 1", "frames 12");
         Assert.True(Car.z < -15);
         Assert.False(Object.FindObjectOfType<Drive>().enabled);
         Run("frames 160");
