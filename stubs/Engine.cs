@@ -106,7 +106,10 @@ namespace UnityEngine
             create();
         }
 
-        static IEnumerable<Component> Live() => objects.Where(o => o.activeSelf).SelectMany(o => o.components);
+        /// <summary>
+        /// The components of active objects.
+        /// </summary>
+        internal static IEnumerable<Component> Live() => objects.Where(o => o.activeSelf).SelectMany(o => o.components);
 
         static List<MonoBehaviour> Scripts() => Live().OfType<MonoBehaviour>().ToList();
     }
